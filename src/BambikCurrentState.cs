@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "BambikState")]
+public class BambikCurrentState : ScriptableObject
+{
+	public BambikStates bambikState;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Variables/Float")]
+public class FloatVariable : ScriptableObject
+{
+    public float value;
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+[CreateAssetMenu]
+public class GameEvent : ScriptableObject
+{
+    private readonly List<GameEventListener> eventListeners = new List<GameEventListener>();
+
+    public void Raise()
+    {
+        for (int a = eventListeners.Count - 1; a >= 0; a--)
+        {
+            eventListeners[a].OnEventRaised();
+        }
+    }
+
+    public void RegisterListener(GameEventListener listener)
+    {
+        if (!eventListeners.Contains(listener))
+        {
+            eventListeners.Add(listener);
+        }
+    }
+
+    public void UnregisterListener(GameEventListener listener)
+    {
+        if (eventListeners.Contains(listener))
+        {
+            eventListeners.Remove(listener);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "ImageAndSound")]
+public class ImageAndSound : ScriptableObject
+{
+	public Sprite sprite;
+	public AudioClip audioClip;
+}

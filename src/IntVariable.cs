@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Variables/Int")]
+public class IntVariable : ScriptableObject
+{
+    public int value;
+}

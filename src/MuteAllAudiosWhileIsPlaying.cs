@@ -1,0 +1,40 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(Button))]
+[RequireComponent(typeof(AudioSource))]
+public class MuteAllAudiosWhileIsPlaying : MonoBehaviour
+{
+
+    private AudioSource[] allAudioSources;
+    public AudioSource audioSourceNotToMute;
+
+    void Awake()
+    {
+        allAudioSources = transform.parent.GetComponentsInChildren<AudioSource>();
+        GetComponent<Button>().onClick.AddListener(() => MuteAllAudioSources());
+    }
+
+    private void MuteAllAudioSources()
+    {
+        foreach (var allAudioSource in allAudioSources)
+        {
+            if(allAudioSource != audioSourceNotToMute)
+                allAudioSource.mute = true;
+        }
+
+        StartCoroutine(UnMuteAfterEndOfSound());
+    }
+
+    private IEnumerator UnMuteAfterEndOfSound()
+    {
+        yield return new WaitForSeconds(audioSourceNotToMute.clip.length);
+        foreach (var allAudioSource in allAudioSources)
+        {
+            if(allAudioSource != audioSourceNotToMute)
+                allAudioSource.mute = false;
+        }
+    }
+
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty subclass, since G4Button is abstract and cannot be added as a component.
+/// </summary>
+public class SameDiffrentButton : G4Button
+{
+
+}

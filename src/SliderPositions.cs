@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Sound settings/ Slider positions")]
+public class SliderPositions : ScriptableObject
+{
+    public Vector2[] sliderPositions;
+    SSToCanvasScaleConverter toCanvasScaleConverter;
+
+    public Vector3 GetVector3(int index, RectTransform canvasRectTransform)
+    {
+        if (toCanvasScaleConverter == null)
+            toCanvasScaleConverter = new SSToCanvasScaleConverter(canvasRectTransform);
+
+        Vector3 vector;
+        vector.x = sliderPositions[index].x;
+        vector.y = sliderPositions[index].y;
+        vector.z = 10;
+        vector = toCanvasScaleConverter.Vector3ConvertedToCanvasScale(vector, 106);
+        return vector;
+    }
+}

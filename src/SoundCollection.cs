@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Collections/SoundCollection")]
+public class SoundCollection : ScriptableObject
+{
+	public AudioClip[] audioClips;
+}

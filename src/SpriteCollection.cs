@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Collections/Sprites")]
+public class SpriteCollection : ScriptableObject
+{
+	public Sprite[] sprites;
+}
