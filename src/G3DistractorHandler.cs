@@ -61,7 +61,7 @@ public class G3DistractorHandler : MonoBehaviour
 
     public void StartDistraction()
     {
-        if (gameOptions.DistractorType == DistractorType.digits)
+        if (gameOptions.DistractorType == G3DistractorTypes.digits)
         {
             StartCoroutine(DigitsDistraction());
         }

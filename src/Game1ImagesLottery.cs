@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Random = UnityEngine.Random;
-using UnityEngine.Assertions;
 using UnityEngine.SceneManagement;
 
 public class Game1ImagesLottery : MonoBehaviour

@@ -12,7 +12,8 @@ public enum PraisePlayerCommands
     WrongAnswerSound,
     LongPraise,
     ShortPraise,
-    WrongAnswerCommentary
+    WrongAnswerCommentary,
+    ListenCarefully
 }
 /// <summary>
 /// Decides whether a tap on the white square matches the chosen picture and sets the praise command

@@ -11,7 +11,6 @@ using System.Text;
 using UnityEngine.UI;
 using TMPro;
 using UnityEngine.Events;
-using UnityEngine.Networking;
 
 public class logic : MonoBehaviour, IPointerDownHandler
 {

@@ -1,0 +1,8 @@
+public enum BambikStates
+{
+    Idle,
+    GoodAnswer,
+    BadAnswer,
+    Win,
+    Speaking
+}

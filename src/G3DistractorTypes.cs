@@ -1,0 +1,5 @@
+public enum G3DistractorTypes
+{
+    digits,
+    melody
+}

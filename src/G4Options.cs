@@ -1,0 +1,6 @@
+public enum G4Options
+{
+    twoElementSequences,
+    threeElementSequences,
+    theSameDiffrent
+}

@@ -1,0 +1,5 @@
+public enum G4SameDiffrentSequences
+{
+    SAME,
+    DIFFRENT
+}

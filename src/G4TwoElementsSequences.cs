@@ -1,0 +1,7 @@
+public enum G4TwoElementsSequences
+{
+    HIGH_HIGH,
+    HIGH_LOW,
+    LOW_HIGH,
+    LOW_LOW
+}

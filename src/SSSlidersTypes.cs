@@ -1,0 +1,5 @@
+public enum SSSlidersTypes
+{
+    LONG,
+    SHORT
+}
