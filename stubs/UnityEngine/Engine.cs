@@ -172,7 +172,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Report(e.InnerException); }
         }
 
-        internal static void Report(Exception e) =>
+        public static void Report(Exception e) =>
             Error($"{e.GetType().FullName}: {e.Message}\n{e.StackTrace}");
 
         internal static void InitSerializedFields(object target)
