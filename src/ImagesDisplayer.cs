@@ -76,12 +76,12 @@ public class ImagesDisplayer : MonoBehaviour
         yield return new WaitUntil(() => !commandsAudioSource.isPlaying);
 
         int
-            localImageIndex = 0;
+            localImageIndex = -1;
 
         while (correctAnswers.value < 5)
         {
-            // Advances before loading, so the first picture shown is at position 1 and position 0
-            // comes only after wrapping; with a list of 3, the order is 1, 2, 0, 1...
+            // Advances before loading from -1, so the first picture shown is at position 0; with a
+            // list of 3, the order is 0, 1, 2, 0...
             if (localImageIndex < imageIndexesInOrder.IndexesInRightOrder.Count - 1)
             {
                 localImageIndex++;
