@@ -97,7 +97,7 @@ public static class Assets
     public static AudioClipVar HighSound => Tone("highSound", 7);
 
     public static SliderPositions SliderRow(string name, float y) => Get<SliderPositions>(name, a =>
-        a.sliderPositions = Enumerable.Range(0, 8).Select(i => new Vector2(-560 + 160 * i, y)).ToArray());
+        a.sliderPositions = Enumerable.Range(0, 8).Select(i => new Vector2(400 + 160 * i, y)).ToArray());
 
     public static CollectionOfVectorArrays PicturePositions => Get<CollectionOfVectorArrays>("picture positions", a =>
         a.collection = Enumerable.Range(2, 5).Select(count => Get<VectorsArray>("positions for " + count, v =>

@@ -105,9 +105,10 @@ public static class Host
         if (handler != null) send(handler);
     }
 
-    public static void Drag(string name, float x, float y)
+    public static void Drag(string name, float x, float y) => Drag(Find(name), x, y);
+
+    public static void Drag(GameObject go, float x, float y)
     {
-        var go = Find(name);
         Engine.MousePosition = new Vector3(x, y, 0);
         var data = new PointerEventData { position = new Vector2(x, y) };
         Nearest<IDragHandler>(go)?.OnDrag(data);

@@ -44,7 +44,7 @@ public static class Play
     public static void Start(string scene, int seed = 1)
     {
         output.GetStringBuilder().Clear();
-        File.Delete(KeyFile);
+        Directory.Delete(Application.persistentDataPath, true);
         Host.Start(scene, seed);
     }
 

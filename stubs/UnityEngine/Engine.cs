@@ -211,7 +211,7 @@ namespace UnityEngine
                 switch (co.wait)
                 {
                     case NextFrame n when frame <= n.frame: return;
-                    case WaitForSeconds w when Now < w.resumeAt - 1e-6: return;
+                    case WaitForSeconds w when Now < w.resumeAt - 1e-6 || frame == w.frame: return;
                     case WaitUntil u when !Check(co, u): return;
                     case Coroutine other when !other.done: return;
                 }
@@ -230,7 +230,7 @@ namespace UnityEngine
                 switch (top.Current)
                 {
                     case null: co.wait = new NextFrame { frame = frame }; break;
-                    case WaitForSeconds w: w.resumeAt = Now + w.seconds; co.wait = w; break;
+                    case WaitForSeconds w: w.resumeAt = Now + w.seconds; w.frame = frame; co.wait = w; break;
                     case IEnumerator nested: co.stack.Push(nested); break;
                     default: co.wait = top.Current; break;
                 }
@@ -260,6 +260,7 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         internal double resumeAt;
+        internal int frame;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
