@@ -2,6 +2,7 @@
 // in simulated time and reads typed commands: wait, click, hover, leave, drag, type, toggle,
 // capslock, look, quit.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using TMPro;
@@ -121,7 +122,7 @@ public static class Host
         Engine.Print("on screen:");
         foreach (var go in Engine.AllObjects().Where(g => g.activeInHierarchy))
         {
-            var parts = new System.Collections.Generic.List<string>();
+            var parts = new List<string>();
             if (go.GetComponent<Image>() is Image image && image.enabled)
                 parts.Add("image " + (image.sprite != null ? image.sprite.name : "-") + (image.color.a < 1 ? $" alpha {image.color.a:0.##}" : ""));
             if (go.GetComponent<Button>() is Button button && !button.enabled) parts.Add("(disabled)");

@@ -42,9 +42,8 @@ namespace UnityEngine
         {
             var source = original as GameObject ?? ((Component)(object)original).gameObject;
             var map = new Dictionary<object, object>();
-            var copy = CopyTree(source, map);
+            var copy = CopyTree(source, map, parent);
             copy.name = source.name + "(Clone)";
-            if (parent != null) copy.transform.SetParent(parent);
             copy.transform.position = position;
             foreach (var pair in map.ToList())
                 if (pair.Value is Component c) RemapFields(c, map);
@@ -52,9 +51,10 @@ namespace UnityEngine
             return (T)map[original];
         }
 
-        static GameObject CopyTree(GameObject source, Dictionary<object, object> map)
+        static GameObject CopyTree(GameObject source, Dictionary<object, object> map, Transform parent)
         {
             var copy = new GameObject(source.name) { tag = source.tag };
+            if (parent != null) copy.transform.SetParent(parent);
             copy.SetActiveQuietly(source.activeSelf);
             map[source] = copy;
             var rect = (RectTransform)copy.transform;
@@ -70,7 +70,7 @@ namespace UnityEngine
                 map[c] = clone;
             }
             foreach (var child in source.transform.children)
-                CopyTree(child.gameObject, map).transform.SetParent(copy.transform);
+                CopyTree(child.gameObject, map, copy.transform);
             return copy;
         }
 
