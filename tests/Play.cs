@@ -33,7 +33,12 @@ public static class Play
         var sink = serverOutput;
         server.OutputDataReceived += (_, e) => { lock (sink) sink.AppendLine(e.Data); };
         server.BeginOutputReadLine();
-        AppDomain.CurrentDomain.ProcessExit += (_, _) => server.Kill();
+        var dataPath = Engine.DataPath;
+        AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+        {
+            server.Kill();
+            if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+        };
         Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
         for (int i = 0; i < 600 && !ServerOutput.Contains("licence server on"); i++) System.Threading.Thread.Sleep(50);
     }
