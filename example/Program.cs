@@ -34,8 +34,7 @@ public static class Host
         Engine.Reset();
         Assets.Make();
         Scenes.Register();
-        if (Engine.HasScene(scene)) Engine.LoadScene(scene);
-        else Engine.Error($"Scene '{scene}' couldn't be loaded because it has not been added to the build settings");
+        Engine.LoadScene(scene);
     }
 
     /// <summary>Runs one command line; false when the run ends.</summary>

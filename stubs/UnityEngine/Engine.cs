@@ -38,12 +38,15 @@ namespace UnityEngine
         public static void Error(string line) => Err.WriteLine($"[{Now,7:F2}] {line}");
 
         public static void RegisterScene(string name, Action builder) => scenes[name] = builder;
-        public static bool HasScene(string name) => scenes.ContainsKey(name);
+        static bool Known(string name)
+        {
+            if (!scenes.ContainsKey(name)) Error($"Scene '{name}' couldn't be loaded because it has not been added to the build settings");
+            return scenes.ContainsKey(name);
+        }
 
         internal static void RequestScene(string name)
         {
-            if (scenes.ContainsKey(name)) pendingScene = name;
-            else Error($"Scene '{name}' couldn't be loaded because it has not been added to the build settings");
+            if (Known(name)) pendingScene = name;
         }
 
         /// <summary>Keeps a game object out of every scene, as the engine keeps a prefab asset.</summary>
@@ -65,6 +68,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             pendingScene = null;
+            if (!Known(name)) return;
             foreach (var root in roots.ToList())
                 if (!root.kept) root.DestroyNow();
             building = true;
