@@ -46,7 +46,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => values[name] = value;
         public bool GetBool(string name) => values.TryGetValue(name, out var v) && (bool)v;
         public void SetInteger(string name, int value) => values[name] = value;
-        public int GetInteger(string name) => values.TryGetValue(name, out var v) ? (int)v : 0;
         /// <summary>The parameters that hold other than their default value.</summary>
         public IEnumerable<string> SetValues()
         {
