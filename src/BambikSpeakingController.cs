@@ -16,7 +16,8 @@ public class BambikSpeakingController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GetComponent<AudioSource>().isPlaying && bambikCurrentState.bambikState != BambikStates.Idle)
+        if (GetComponent<AudioSource>().isPlaying && bambikCurrentState.bambikState != BambikStates.Idle
+            && bambikCurrentState.bambikState != BambikStates.Speaking)
         {
             bambikCurrentState.bambikState = BambikStates.Speaking;
             StartCoroutine(SpeakingEndedAfterDelay());

@@ -24,6 +24,7 @@ public class MuteAllAudiosWhileIsPlaying : MonoBehaviour
                 allAudioSource.mute = true;
         }
 
+        StopAllCoroutines();
         StartCoroutine(UnMuteAfterEndOfSound());
     }
 

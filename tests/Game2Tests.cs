@@ -61,6 +61,23 @@ public class Game2Tests
     }
 
     [Fact]
+    public void BambikSpeaksThroughEachPraiseAfterASpokenOne()
+    {
+        OpenWatchingCanvas(2);
+        var bambik = Play.Get<Animator>("Bambik");
+        for (int tap = 1; tap <= 4; tap++)
+        {
+            if (tap > 1) NextPicture();
+            int mark = Play.Mark;
+            Play.Do("click WhiteSquare");
+            var praise = Play.NextSound("Praise", 1, mark);
+            Assert.Equal(tap == 3, praise != "correct" && praise != "wrong");
+            Assert.True(Play.Until(() => bambik.GetBool("isSpeaking"), 0.1));
+            Assert.False(Play.Until(() => !bambik.GetBool("isSpeaking"), tap == 3 ? 1.4 : 0.4));
+        }
+    }
+
+    [Fact]
     public void PicturesFollowTheOrderListFromItsFirstPosition()
     {
         OpenWatchingCanvas(9);
