@@ -95,7 +95,7 @@ public class G3DistractorHandler : MonoBehaviour
                 distractorImage.sprite = Resources.Load<ImageAndSound>(adress).sprite;
                 distractorImage.enabled = true;
             }
-            if (Resources.Load<ImageAndSound>(adress).audioClip != null)
+            if (Resources.Load<ImageAndSound>(adress) != null)
             {
                 distractorAudioSource.clip = Resources.Load<ImageAndSound>(adress).audioClip;
                 if (distractorAudioSource.clip == null)

@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class G4ButtonsController : MonoBehaviour
 {
@@ -26,7 +27,7 @@ public class G4ButtonsController : MonoBehaviour
         // activates buttons, in case they were deactivated after choosing option
         foreach (G4Button buttons in game4OptionButtons)
         {
-            buttons.enabled = true;
+            buttons.GetComponent<Button>().enabled = true;
         }
     }
 
@@ -38,7 +39,7 @@ public class G4ButtonsController : MonoBehaviour
         // after choosing option disables buttons to prevent multiple clicks
         foreach (G4Button buttons in game4OptionButtons)
         {
-            buttons.enabled = false;
+            buttons.GetComponent<Button>().enabled = false;
         }
         StartCoroutine(OpenCanvasAfterDelay());
     }

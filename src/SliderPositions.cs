@@ -5,11 +5,15 @@ public class SliderPositions : ScriptableObject
 {
     public Vector2[] sliderPositions;
     SSToCanvasScaleConverter toCanvasScaleConverter;
+    RectTransform convertedCanvasRectTransform;
 
     public Vector3 GetVector3(int index, RectTransform canvasRectTransform)
     {
-        if (toCanvasScaleConverter == null)
+        if (toCanvasScaleConverter == null || convertedCanvasRectTransform != canvasRectTransform)
+        {
             toCanvasScaleConverter = new SSToCanvasScaleConverter(canvasRectTransform);
+            convertedCanvasRectTransform = canvasRectTransform;
+        }
 
         Vector3 vector;
         vector.x = sliderPositions[index].x;

@@ -49,7 +49,7 @@ public class ToScreenResolutionConverter : MonoBehaviour
     /// <param name="rectTransformToConvert"></param>
     public RectTransform ConvertRectTransform(RectTransform rectTransformToConvert)
     {
-        RectTransform rectTransformConverted = new RectTransform();
+        RectTransform rectTransformConverted = rectTransformToConvert;
         rectTransformConverted.position = ConvertVector(rectTransformConverted.position);
         return rectTransformConverted;
     }
