@@ -95,15 +95,12 @@ public class G3DistractorHandler : MonoBehaviour
                 distractorImage.sprite = Resources.Load<ImageAndSound>(adress).sprite;
                 distractorImage.enabled = true;
             }
-            if (Resources.Load<ImageAndSound>(adress) != null)
+            distractorAudioSource.clip = Resources.Load<ImageAndSound>(adress).audioClip;
+            if (distractorAudioSource.clip == null)
             {
-                distractorAudioSource.clip = Resources.Load<ImageAndSound>(adress).audioClip;
-                if (distractorAudioSource.clip == null)
-                {
-                    distractorAudioSource.clip = defaultAudioClip;
-                }
-                distractorAudioSource.Play();
+                distractorAudioSource.clip = defaultAudioClip;
             }
+            distractorAudioSource.Play();
 
             // Wraps after 9 back to 1, so digits repeat as 1..9, 1..9.
             if (tempInt < 9)
