@@ -66,23 +66,23 @@ public class PraisesController : MonoBehaviour
     private void PlayRandomShortPraise()
     {
         int randomShortPraiseSoundIndex = Random.Range(0, praiseCollection.shortPraises.Length);
-        SetClipAndPlay(praiseCollection.shortPraises[randomShortPraiseSoundIndex], 1);
+        SetClipAndPlay(praiseCollection.shortPraises[randomShortPraiseSoundIndex], defaultVolume);
     }
     
     private void PlayRandomLongPraise()
     {
         int randomShortPraiseSoundIndex = Random.Range(0, praiseCollection.longPraises.Length);
-        SetClipAndPlay(praiseCollection.longPraises[randomShortPraiseSoundIndex], 1);
+        SetClipAndPlay(praiseCollection.longPraises[randomShortPraiseSoundIndex], defaultVolume);
     }
     
     private void PlayRandomWrongAnswerCommentary()
     {
         int randomShortPraiseSoundIndex = Random.Range(0, praiseCollection.wrongAnswersCommentary.Length);
-        SetClipAndPlay(praiseCollection.wrongAnswersCommentary[randomShortPraiseSoundIndex], 1);
+        SetClipAndPlay(praiseCollection.wrongAnswersCommentary[randomShortPraiseSoundIndex], defaultVolume);
     }
     
     private void PlayListenCarefulllysound()
     {
-        SetClipAndPlay(praiseCollection.listenCarefully, 1);
+        SetClipAndPlay(praiseCollection.listenCarefully, defaultVolume);
     }
 }

@@ -72,7 +72,7 @@ public class TreesManager : MonoBehaviour
     {
         if (treesInFrames[newPositionID] != null)
         {
-            if (treesToMove.CurrentPositionID != 0 && treesToMove.CurrentPositionID != 1)
+            if (treesToMove.CurrentPositionID != bigTreesOriginID && treesToMove.CurrentPositionID != smallTreesOriginID)
             {
                 SwitchTrees(treesToMove.CurrentPositionID, newPositionID);
                 RespawnTrees();
@@ -115,10 +115,10 @@ public class TreesManager : MonoBehaviour
     /// </summary>
     private void RespawnTrees()
     {
-        if(treesInFrames[0] == null)
+        if(treesInFrames[bigTreesOriginID] == null)
         {
             SpawnBigTrees();
-        } else if(treesInFrames[1] == null)
+        } else if(treesInFrames[smallTreesOriginID] == null)
         {
             SpawnSmallTrees();
         }
@@ -126,11 +126,11 @@ public class TreesManager : MonoBehaviour
 
     private void SpawnSmallTrees()
     {
-        treesInFrames[1] = treesMaker.CreateNewSmallTrees();
+        treesInFrames[smallTreesOriginID] = treesMaker.CreateNewSmallTrees();
     }
     private void SpawnBigTrees()
     {
-        treesInFrames[0] = treesMaker.CreateNewBigTrees();
+        treesInFrames[bigTreesOriginID] = treesMaker.CreateNewBigTrees();
     }
 
     private IEnumerator SpawnTreesWithDelay()
