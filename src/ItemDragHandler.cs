@@ -29,8 +29,7 @@ public class ItemDragHandler : MonoBehaviour, IDragHandler, IEndDragHandler
     private Vector3 ConvertedToScreenSpaceMousePosition()
     {
         Camera cam = Camera.main;
-        Vector3 mousePos = new Vector3(); ;
-        mousePos = cam.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 mousePos = cam.ScreenToWorldPoint(Input.mousePosition);
         // Fixes depth at 10 so the dragged trees keep the same z as spawned ones.
         mousePos.z = 10;
         return mousePos;

@@ -49,9 +49,8 @@ public class ToScreenResolutionConverter : MonoBehaviour
     /// <param name="rectTransformToConvert"></param>
     public RectTransform ConvertRectTransform(RectTransform rectTransformToConvert)
     {
-        RectTransform rectTransformConverted = rectTransformToConvert;
-        rectTransformConverted.position = ConvertVector(rectTransformConverted.position);
-        return rectTransformConverted;
+        rectTransformToConvert.position = ConvertVector(rectTransformToConvert.position);
+        return rectTransformToConvert;
     }
 
     public Vector2 ConvertVector2(Vector2 vectorToConvert)
