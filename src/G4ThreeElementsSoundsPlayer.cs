@@ -25,7 +25,7 @@ public class G4ThreeElementsSoundsPlayer: SoundsPlayer
 
     // schizophrenic way to completely destory and restore trees. We are only moving trees between frames, so
     // when trees of first frame are replaced in second by user, we are still able to restore them in first frame.
-    protected override void DoSomethingElese()
+    protected override void AfterAnswerPraised()
     {
         treesManager.DestroyNewTrees();
     }

@@ -6,7 +6,7 @@ public class ImageAndSoundNamesList : NamesListBase
 {
     public ImageAndSound LoadImageAndSoundAtIndex(int index)
     {
-        if (isIndexInList(index)) return null;
+        if (isIndexOutOfList(index)) return null;
         foreach (string name in folderNames)
         {
             ImageAndSound imageAndSound = Resources.Load<ImageAndSound>(Path.Combine(name, list[index]));

@@ -6,7 +6,7 @@ public class ImagesNamesList : NamesListBase
 {
 	public Sprite LoadSpriteAtIndex(int index)
 	{
-        if (isIndexInList(index)) return null;
+        if (isIndexOutOfList(index)) return null;
         foreach (string name in folderNames)
         {
             Sprite sprite = Resources.Load<Sprite>(Path.Combine(name, list[index]));

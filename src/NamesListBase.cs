@@ -16,5 +16,5 @@ public abstract class NamesListBase : ScriptableObject
         }
     }
 
-    protected bool isIndexInList(int index) { return index >= list.Count || index < 0; }
+    protected bool isIndexOutOfList(int index) { return index >= list.Count || index < 0; }
 }

@@ -52,7 +52,7 @@ public abstract class SoundsPlayer : MonoBehaviour
             GetComponent<Ig4IfCorrectDecider>().HandleAnswer();
             praisesController.PlayPraise(GetComponent<Ig4IfCorrectDecider>().PraisePlayerCommand);
             yield return new WaitForSeconds(praisesController.CurrentAudioLength);
-            DoSomethingElese();
+            AfterAnswerPraised();
 
         }
 
@@ -80,7 +80,7 @@ public abstract class SoundsPlayer : MonoBehaviour
         }
     }
 
-    protected virtual void DoSomethingElese()
+    protected virtual void AfterAnswerPraised()
     {
 
     }
