@@ -54,9 +54,9 @@ public class BambikGlobalSpeakingController : MonoBehaviour
 
     private bool CheckClips(AudioSource audioSource)
     {
-        foreach (var noSpeakingSounds in noSpeakingSounds.audioClips)
+        foreach (var noSpeakingSound in noSpeakingSounds.audioClips)
         {
-            if (audioSource.clip == noSpeakingSounds)
+            if (audioSource.clip == noSpeakingSound)
             {
                 return false;
             }

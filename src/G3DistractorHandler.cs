@@ -81,13 +81,13 @@ public class G3DistractorHandler : MonoBehaviour
         distractorStarted = true;
 
         int
-            tempInt = 1;
+            digit = 1;
         // Checked only between digits, so the last digit and its gap can run past
         // TimeOfDistractor.
         while (timePassed < gameOptions.TimeOfDistractor)
         {
             string
-                adress = Path.Combine(folderName, tempInt.ToString());
+                adress = Path.Combine(folderName, digit.ToString());
             // Each digit asset must exist in Resources; a missing asset makes Load return null and
             // this line throws.
             if (Resources.Load<ImageAndSound>(adress).sprite != null)
@@ -103,13 +103,13 @@ public class G3DistractorHandler : MonoBehaviour
             distractorAudioSource.Play();
 
             // Wraps after 9 back to 1, so digits repeat as 1..9, 1..9.
-            if (tempInt < 9)
+            if (digit < 9)
             {
-                tempInt++;
+                digit++;
             }
             else
             {
-                tempInt = 1;
+                digit = 1;
             }
 
             // Waits for the digit to finish, then pauses for delayBetweenDigits.

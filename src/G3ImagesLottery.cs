@@ -46,10 +46,10 @@ public class G3ImagesLottery : MonoBehaviour
         do
         {
             int
-                tempInt = Random.Range(0, currentGameOptions.NumberOfObjects);
-            if (!chosenIndex.Contains(tempInt))
+                randomIndex = Random.Range(0, currentGameOptions.NumberOfObjects);
+            if (!chosenIndex.Contains(randomIndex))
             {
-                chosenIndex.Add(tempInt);
+                chosenIndex.Add(randomIndex);
 
             }
         } while (chosenIndex.Count < currentGameOptions.NumberOfWordsToRemember);
@@ -68,10 +68,10 @@ public class G3ImagesLottery : MonoBehaviour
         // never ends.
         do
         {
-            int tempInt = Random.Range(0, namesOfImages.list.Count);
-            if (!nameOfImagesToDisplay.Contains(namesOfImages.list[tempInt]))
+            int randomIndex = Random.Range(0, namesOfImages.list.Count);
+            if (!nameOfImagesToDisplay.Contains(namesOfImages.list[randomIndex]))
             {
-                nameOfImagesToDisplay.Add(namesOfImages.list[tempInt]);
+                nameOfImagesToDisplay.Add(namesOfImages.list[randomIndex]);
             }
         } while (nameOfImagesToDisplay.Count < currentGameOptions.NumberOfObjects);
     }

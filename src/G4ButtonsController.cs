@@ -25,9 +25,9 @@ public class G4ButtonsController : MonoBehaviour
     private void OnEnable()
     {
         // activates buttons, in case they were deactivated after choosing option
-        foreach (G4Button buttons in game4OptionButtons)
+        foreach (G4Button button in game4OptionButtons)
         {
-            buttons.GetComponent<Button>().enabled = true;
+            button.GetComponent<Button>().enabled = true;
         }
     }
 
@@ -37,9 +37,9 @@ public class G4ButtonsController : MonoBehaviour
     public void HandleOptionSelected()
     {
         // after choosing option disables buttons to prevent multiple clicks
-        foreach (G4Button buttons in game4OptionButtons)
+        foreach (G4Button button in game4OptionButtons)
         {
-            buttons.GetComponent<Button>().enabled = false;
+            button.GetComponent<Button>().enabled = false;
         }
         StartCoroutine(OpenCanvasAfterDelay());
     }

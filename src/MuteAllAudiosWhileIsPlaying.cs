@@ -18,10 +18,10 @@ public class MuteAllAudiosWhileIsPlaying : MonoBehaviour
 
     private void MuteAllAudioSources()
     {
-        foreach (var allAudioSource in allAudioSources)
+        foreach (var audioSource in allAudioSources)
         {
-            if(allAudioSource != audioSourceNotToMute)
-                allAudioSource.mute = true;
+            if(audioSource != audioSourceNotToMute)
+                audioSource.mute = true;
         }
 
         StopAllCoroutines();
@@ -31,10 +31,10 @@ public class MuteAllAudiosWhileIsPlaying : MonoBehaviour
     private IEnumerator UnMuteAfterEndOfSound()
     {
         yield return new WaitForSeconds(audioSourceNotToMute.clip.length);
-        foreach (var allAudioSource in allAudioSources)
+        foreach (var audioSource in allAudioSources)
         {
-            if(allAudioSource != audioSourceNotToMute)
-                allAudioSource.mute = false;
+            if(audioSource != audioSourceNotToMute)
+                audioSource.mute = false;
         }
     }
 

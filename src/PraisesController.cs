@@ -71,14 +71,14 @@ public class PraisesController : MonoBehaviour
     
     private void PlayRandomLongPraise()
     {
-        int randomShortPraiseSoundIndex = Random.Range(0, praiseCollection.longPraises.Length);
-        SetClipAndPlay(praiseCollection.longPraises[randomShortPraiseSoundIndex], defaultVolume);
+        int randomLongPraiseSoundIndex = Random.Range(0, praiseCollection.longPraises.Length);
+        SetClipAndPlay(praiseCollection.longPraises[randomLongPraiseSoundIndex], defaultVolume);
     }
     
     private void PlayRandomWrongAnswerCommentary()
     {
-        int randomShortPraiseSoundIndex = Random.Range(0, praiseCollection.wrongAnswersCommentary.Length);
-        SetClipAndPlay(praiseCollection.wrongAnswersCommentary[randomShortPraiseSoundIndex], defaultVolume);
+        int randomWrongAnswerCommentaryIndex = Random.Range(0, praiseCollection.wrongAnswersCommentary.Length);
+        SetClipAndPlay(praiseCollection.wrongAnswersCommentary[randomWrongAnswerCommentaryIndex], defaultVolume);
     }
     
     private void PlayListenCarefulllysound()

@@ -88,9 +88,9 @@ public class TreesManager : MonoBehaviour
         RespawnTrees();
     }
 
-    private void RemoveTrees(int treesID)
+    private void RemoveTrees(int positionID)
     {
-        Destroy(treesInFrames[treesID].gameObject);
+        Destroy(treesInFrames[positionID].gameObject);
     }
     private void SwitchTrees(int oldPositionID, int newPositionID)
     {
