@@ -4,7 +4,7 @@ public class AudioFader : MonoBehaviour
 {
     AudioSource audioSource;
     float timeToWaitToStartFading;
-    float timeLeft;
+    float timePassed;
     bool fadingActivated;
     private float currentAudioSourceVolume;
 
@@ -13,15 +13,15 @@ public class AudioFader : MonoBehaviour
     {
         if (fadingActivated)
         {
-            timeLeft += Time.deltaTime;
-            if (timeLeft >= timeToWaitToStartFading && audioSource.isPlaying)
+            timePassed += Time.deltaTime;
+            if (timePassed >= timeToWaitToStartFading && audioSource.isPlaying)
             {
-                audioSource.volume = currentAudioSourceVolume - currentAudioSourceVolume * ((timeLeft - timeToWaitToStartFading) / (audioSource.clip.length - timeToWaitToStartFading));
+                audioSource.volume = currentAudioSourceVolume - currentAudioSourceVolume * ((timePassed - timeToWaitToStartFading) / (audioSource.clip.length - timeToWaitToStartFading));
             }
             if (!audioSource.isPlaying)
             {
                 fadingActivated = false;
-                timeLeft = 0;
+                timePassed = 0;
             }
         }   
     }
